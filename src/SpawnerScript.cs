@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SpawnerScript : MonoBehaviour
+{
+    public static bool isPlay = false;
+}
