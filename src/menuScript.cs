@@ -28,7 +28,6 @@ public class menuScript : MonoBehaviour
     public Sprite overSprite;
     public Sprite muteOn, muteOff;
     public Texture2D can2, can1;
-    RawImage img;
 
 
 
@@ -202,16 +201,14 @@ public class menuScript : MonoBehaviour
         {
             return;
         }
-        img = raw[ElementScript.hak].GetComponent<RawImage>();
-        img.texture = can2;
+        raw[ElementScript.hak].GetComponent<RawImage>().texture = can2;
     }
     //Can barının resmini ilk durumu gibi ayarlamak için
     public void healthRestart()
     {
         for (int h = 0; h < 3; h++)
         {
-            img = raw[h].GetComponent<RawImage>();
-            img.texture = can1;
+            raw[h].GetComponent<RawImage>().texture = can1;
             nowScore.text = "0";
         }
     }
